@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class WatchVideo : MonoBehaviour {
+
+	public GameObject LightImage;
+
+	void Start () {
+		
+	}
+
+	void Update () {
+		
+	}
+}
