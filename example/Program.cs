@@ -180,5 +180,8 @@ public static class Program {
         Link(controls, controls.SteeringControls, "SteeringRace", "SteeringBreak", "SteeringWheel");
         Link(controls, controls.TiltControls, "TiltRace", "TiltBreak");
         Link(controls, controls.ButtonControls, "ButtonRace", "ButtonBreak", "ButtonTurnLeft", "ButtonTurnRight");
+        var message = Obj("Message", null, false);
+        message.AddComponent<TextMeshProUGUI>();
+        message.AddComponent<TextEffects>();
     }
 }

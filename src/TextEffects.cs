@@ -1,4 +1,5 @@
 using UnityEngine;
+using TMPro;
 
 public class TextEffects : MonoBehaviour {
 
@@ -12,5 +13,7 @@ public class TextEffects : MonoBehaviour {
 	}
 
 	public void setAndShowText (string mText){
+		transform.GetComponent<TextMeshProUGUI> ().text = mText;
+		gameObject.SetActive (true);
 	}
 }

@@ -26,6 +26,9 @@ public class VehicleDetail : MonoBehaviour {
 
     public void SetVehicleDetail (VehicleData vehicleData){
 
+        VehicleName.text = vehicleData.info.VehicleName;
+        VehicleNameText.text = vehicleData.info.VehicleName;
+
         Layout.text = vehicleData.info.Layout;
         Drive.text = vehicleData.info.Drive;
         Engine.text = vehicleData.info.Engine;
@@ -36,5 +39,11 @@ public class VehicleDetail : MonoBehaviour {
         Turbo.text = vehicleData.info.Turbo;
 
         VehiclePriceText.text = "" + vehicleData.info.Price;
+
+        TopSpeedBar.SetValue(vehicleData.info.TopSpeed, BarSpeed);
+        BreakingBar.SetValue(vehicleData.info.Breaks, BarSpeed);
+        HandlingBar.SetValue(vehicleData.info.Handling, BarSpeed);
+        GripBar.SetValue(vehicleData.info.Grip, BarSpeed);
+        SuspentionBar.SetValue(vehicleData.info.Suspention, BarSpeed);
     }
 }

@@ -19,6 +19,7 @@ public class VehicleSelection : MonoBehaviour {
         setGameObjectActive (Vehicles,selectedVehicle);
         Vehicle = Vehicles[selectedVehicle].transform.GetComponent<VehicleData>();
         Ads.instance.ShowAdmobBannerAd();
+        UpdateUI();
     }
 
     void Update () {
