@@ -6,7 +6,7 @@ using UnityEngine;
 
 public static class Program {
 
-    public static readonly List<GameObject> Roots = new List<GameObject>();
+    static readonly List<GameObject> Roots = new List<GameObject>();
     static string scene;
 
     public static void Main (string[] args) {
@@ -26,8 +26,8 @@ public static class Program {
             case "Game Play": GamePlayScene(); break;
             default: Console.WriteLine("No scene " + name); break;
         }
-        foreach (var root in Roots.ToList()) root.BroadcastMessage("Awake");
-        foreach (var root in Roots.ToList()) root.BroadcastMessage("Start");
+        foreach (var root in Roots) root.BroadcastMessage("Awake");
+        foreach (var root in Roots) root.BroadcastMessage("Start");
         Print();
     }
 
