@@ -89,11 +89,11 @@ public class LevelSelectionPageType : MonoBehaviour {
     }
 
     public void populateArrayWithPages(GameObject[] mArray, GameObject[] mPages){
-        int num = 0;
+        int levelIndex = 0;
         for (int i = 0; i < mPages.Length; i++) {
             for (int j = 0; j < mPages[i].transform.childCount; j++) {
-                mArray[num] = mPages[i].transform.GetChild(j).gameObject;
-                num++;
+                mArray[levelIndex] = mPages[i].transform.GetChild(j).gameObject;
+                levelIndex++;
             }
         }
     }
